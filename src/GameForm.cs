@@ -256,6 +256,9 @@ namespace Jewels
                 {
                     // A row of four scores 6, because its two overlapping triples each add 3.
                     score += points[i, j];
+                    // Pole se vyprázdní až po prohledání celé plochy
+                    if (points[i, j] > 0)
+                        board[i, j] = 255;
                 }
             }
 
@@ -268,12 +271,10 @@ namespace Jewels
 
         /// <summary>
         /// Zkontroluje hodnoty na hracím poli kolem políčka vodorovně a svisle a pokud je nalezeno
-        /// seskupení přesune body do pole /points/ a nastaví prázdné hodnoty do hracího pole
+        /// seskupení přičte body do pole /points/
         /// </summary>
         private void CheckField(Point p, ref int[,] points)
         {
-            // Cells are cleared while the scan is still running, so a later centre that finds 255
-            // on both sides would match empty cells as a run.
             byte startType = board[p.X, p.Y];
 
             // Only cells 1 to 6 can be the centre of a triple, so the neighbour indexes stay
@@ -282,9 +283,6 @@ namespace Jewels
             {
                 if (board[p.X - 1, p.Y] == startType && board[p.X + 1, p.Y] == startType)
                 {
-                    board[p.X, p.Y] = 255;
-                    board[p.X - 1, p.Y] = 255;
-                    board[p.X + 1, p.Y] = 255;
                     points[p.X, p.Y]++;
                     points[p.X - 1, p.Y]++;
                     points[p.X + 1, p.Y]++;
@@ -294,9 +292,6 @@ namespace Jewels
             {
                 if (board[p.X, p.Y - 1] == startType && board[p.X, p.Y + 1] == startType)
                 {
-                    board[p.X, p.Y] = 255;
-                    board[p.X, p.Y - 1] = 255;
-                    board[p.X, p.Y + 1] = 255;
                     points[p.X, p.Y]++;
                     points[p.X, p.Y - 1]++;
                     points[p.X, p.Y + 1]++;

@@ -194,6 +194,40 @@ namespace Jewels.Tests
         }
 
         [Fact]
+        public void RowOfFourAndLShapeClearWholeAndScoreOnePointPerGemAndRun()
+        {
+            var cases = new[]
+            {
+                // Row 7 holds 5 in columns 2, 3 and 5, and column 4 holds 5 above it: swapping (4, 6)
+                // and (4, 7) makes a row of four. Columns 2 to 5 fall one cell and take one gem each.
+                new
+                {
+                    Board = new[] { "13513513", "24624624", "35135135", "46246245", "51351351", "62462465", "13513513", "24624624" },
+                    Swap = new[] { new Point(4, 6), new Point(4, 7) },
+                    After = new[] { "13513513", "24624624", "33513513", "44624624", "55135131", "66246246", "13513513", "24624624" },
+                },
+                // Row 4, columns 0, 1 and 3, and column 2, rows 2 and 3, hold 3: swapping (2, 4) and
+                // (3, 4) makes an L of five whose corner lies in both runs.
+                new
+                {
+                    Board = new[] { "13513513", "24623624", "35335135", "46243246", "51351351", "62462462", "13513513", "24624624" },
+                    Swap = new[] { new Point(2, 4), new Point(3, 4) },
+                    After = new[] { "11351513", "22462624", "34335135", "46245246", "51351351", "62462462", "13513513", "24624624" },
+                },
+            };
+            foreach (var c in cases)
+            {
+                Game game = new Game(BoardFile(c.Board), 0);
+                game.Click(c.Swap[0].X, c.Swap[0].Y);
+                game.Click(c.Swap[1].X, c.Swap[1].Y);
+
+                Assert.Equal(c.After, Columns(game));
+                Assert.Equal(6, Get(game, "Points"));
+                game.Close();
+            }
+        }
+
+        [Fact]
         public void TimeLimitEndsTheGameOnceAndStopsPlay()
         {
             Game game = new Game(BoardFile(Swappable), 100);
