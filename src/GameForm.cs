@@ -60,8 +60,7 @@ namespace Jewels
 
             // The file must hold at least 16 lines: 8 board lines of at least 8 digits, then 8
             // refill lines, one per column, each with at least one digit.
-            StreamReader sr = new StreamReader(startFile);
-
+            using (StreamReader sr = new StreamReader(startFile))
             for (int i = 0; i < 16; i++)
             {
                 string line = sr.ReadLine();
@@ -100,14 +99,16 @@ namespace Jewels
             {
                 // Each column's strip above the board shows the next colour that will drop into
                 // that column.
-                e.Graphics.FillEllipse(new SolidBrush(colors[refillLists[i][refillIdxs[i]] - 1]), i * 40, 0, 38, 38);
+                using (SolidBrush b = new SolidBrush(colors[refillLists[i][refillIdxs[i]] - 1]))
+                    e.Graphics.FillEllipse(b, i * 40, 0, 38, 38);
             }
 
             if (selected != noPoint)
                 e.Graphics.FillRectangle(Brushes.CornflowerBlue, selected.X * 40, selected.Y * 40 + 40, 40, 40);
 
             // Vykreslení skóre
-            e.Graphics.DrawString(Points.ToString(), new Font("Arial", 19), Brushes.Black, 0f, 360f);
+            using (Font f = new Font("Arial", 19))
+                e.Graphics.DrawString(Points.ToString(), f, Brushes.Black, 0f, 360f);
 
             for (int i = 0; i < 8; i++)
             {
@@ -118,7 +119,8 @@ namespace Jewels
                     if (board[i, j] != 255)
                     {
                         Color c = colors[board[i, j] - 1];
-                        e.Graphics.FillEllipse(new SolidBrush(c), i * 40, j * 40 + 40, 38, 38);
+                        using (SolidBrush b = new SolidBrush(c))
+                            e.Graphics.FillEllipse(b, i * 40, j * 40 + 40, 38, 38);
                     }
                 }
             }            
