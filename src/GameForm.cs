@@ -194,12 +194,12 @@ namespace Jewels
                 {
                     if (board[c, r] == 255)
                     {
-                        int jmp = r - 1;
+                        int above = r - 1;
                         while (true)
                         {
                             // Doplnění hracího políčka barvou a zvětšený index na následující barvu
                             // pro doplňování je-li již konec kolekce barev nastaven index na 0
-                            if (jmp == -1)
+                            if (above == -1)
                             {
                                 // When nothing is left above the gap, the next colour comes from
                                 // this column's queue. The index wraps to 0 at the end, so the
@@ -209,18 +209,18 @@ namespace Jewels
                                 if (refillIdxs[c] == refillLists[c].Count)
                                     refillIdxs[c] = 0;
 
-                                Test();
+                                RefreshAndWait();
                                 break;
                             }
 
-                            if (board[c, jmp] != 255)
+                            if (board[c, above] != 255)
                             {
-                                board[c, r] = board[c, jmp];
-                                board[c, jmp] = 255;
-                                Test();
+                                board[c, r] = board[c, above];
+                                board[c, above] = 255;
+                                RefreshAndWait();
                                 break;
                             }
-                            jmp--;
+                            above--;
                         }
                     }
                 }
@@ -228,7 +228,7 @@ namespace Jewels
         }
         
         // Překreslí okno a krátce počká, aby bylo doplňování vidět
-        private void Test()
+        private void RefreshAndWait()
         {
             // Refresh paints at once, unlike Invalidate, because the UI thread is blocked during
             // the cascade and a queued paint would only show the final state.

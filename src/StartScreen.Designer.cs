@@ -97,7 +97,7 @@ namespace Jewels
             this.chBoxTimeLimit.Size = new System.Drawing.Size(15, 14);
             this.chBoxTimeLimit.TabIndex = 6;
             this.chBoxTimeLimit.UseVisualStyleBackColor = true;
-            this.chBoxTimeLimit.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.chBoxTimeLimit.CheckedChanged += new System.EventHandler(this.chBoxTimeLimit_CheckedChanged);
             // 
             // StartScreen
             // 

@@ -63,7 +63,7 @@ namespace Jewels
             else MessageBox.Show("Soubor s hrací plochou neexistuje");
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void chBoxTimeLimit_CheckedChanged(object sender, EventArgs e)
         {
             tBoxTimeLimit.Enabled = chBoxTimeLimit.Checked;
         }
