@@ -71,7 +71,7 @@ namespace Jewels
                 if (i < 8)
                 {
                     for (int j = 0; j < 8; j++)
-                        board[i, j] = byte.Parse(chars[j] .ToString());
+                        board[i, j] = byte.Parse(chars[j].ToString());
                 }
                 else
                 {
@@ -79,7 +79,9 @@ namespace Jewels
                     {
                         // Line 8 + k becomes the refill queue of column k.
                         refillLists[i - 8].Add(byte.Parse(c.ToString()));
-                    }}}
+                    }
+                }
+            }
 
             // Zero means no limit. Otherwise the value is in milliseconds and the timer fires
             // once, at the end of the game.
@@ -148,7 +150,6 @@ namespace Jewels
                     // The second cell is not checked for adjacency, so any two cells can be
                     // swapped.
                     Point second = new Point(e.X / 40, (e.Y - 40) / 40);
-                    byte mem = board[selected.X, selected.Y];
 
                     // Prohození barev a hledání uspoř. seskupení
                     SwitchColors(selected, second);
